@@ -1,0 +1,212 @@
+using AI.Logic.Core;
+using CyUSB;
+using System;
+using System.Windows.Threading;
+
+namespace DaldeVia
+{
+    /// <summary>
+    /// Drives a HID device: finds it by the ids given to Configure, copies a 17-byte report into
+    /// its output buffer, then sends that report repeatedly on a timer while raising progress.
+    /// </summary>
+    public class WindowsUsbProgrammer : IUsbProgrammer
+    {
+        private USBDeviceList usbDevices;
+        private CyHidDevice myHidDevice;
+        private int ConfiguredProductId;
+        private int ConfiguredVendorId;
+        private uint turnOffSendPackets;
+
+        public event EventHandler<System.EventArgs> Connected;
+
+        public event EventHandler<System.EventArgs> Disconnected;
+
+        public event EventHandler<IProgressChangedEventArgs> ReportProgress;
+
+        public event EventHandler<System.EventArgs> ReportDone;
+
+        private DispatcherTimer sendingPacketTimer = new DispatcherTimer();
+        private DispatcherTimer dispatcherTimer = new DispatcherTimer();
+
+        /// <summary>
+        /// Attach and remove events come from the CyUSB HID device list. Both timers are created
+        /// stopped and only started by BeginWrite or a device attach.
+        /// </summary>
+        public WindowsUsbProgrammer()
+        {
+            usbDevices = new USBDeviceList(CyConst.DEVICES_HID);
+            usbDevices.DeviceAttached += usbDevices_DeviceAttached;
+            usbDevices.DeviceRemoved += usbDevices_DeviceRemoved;
+
+            sendingPacketTimer.Tick += sendPacketTimer_Tick;
+            sendingPacketTimer.Interval = new System.TimeSpan(0, 0, 0, 0, 100);
+            sendingPacketTimer.Stop();
+
+            dispatcherTimer.Tick += dispatcherTimer_Tick;
+            dispatcherTimer.Interval = new System.TimeSpan(0, 0, 0, 0, 10);
+            dispatcherTimer.Stop();
+
+            ActivelyProgramming = false;
+        }
+
+        public void Configure(int VendorId, int ProductId, int EndpointWrite = 1, int EndpointRead = 2)
+        {
+            ConfiguredVendorId = VendorId;
+            ConfiguredProductId = ProductId;
+        }
+        public void TryConnect()
+        {
+            GetDevice();
+        }
+
+        public bool UsbAttached { get { return myHidDevice != null; } }
+
+        public bool ActivelyProgramming { get; private set; }
+
+        /// <summary>
+        /// Copies only the first 17 bytes, so response.Buffer must hold at least 17. Returns false
+        /// when the response is invalid or no device is attached, leaving the output buffer
+        /// untouched.
+        /// </summary>
+        public bool CopyDataToUsbBuffer(BuilderResponse response)
+        {
+            if (response.Valid && UsbAttached)
+            {
+                for (int i = 0; i < 17; i++)
+                {
+                    myHidDevice.Outputs.DataBuf[i] = response.Buffer[i];
+                }
+
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        public void BeginWrite()
+        {
+            if (UsbAttached)
+            {
+                // Resets the input byte that the poll timer checks for 0xAA.
+                myHidDevice.Inputs.DataBuf[1] = 0;
+                ActivelyProgramming = true;
+                sendingPacketTimer.Start();
+            }
+        }
+
+        /// <summary>
+        /// Any HID attach starts the 10 ms input poll, not only the configured device.
+        /// </summary>
+        public void usbDevices_DeviceAttached(object sender, System.EventArgs e)
+        {
+            if (myHidDevice == null)
+            {
+                GetDevice();
+            }
+            dispatcherTimer.Start();
+        }
+
+        public void usbDevices_DeviceRemoved(object sender, EventArgs e)
+        {
+            // Only the configured device clears the handle. The lookup that follows raises
+            // Disconnected if it is gone.
+            if (e is USBEventArgs args)
+            {
+                if (args.ProductID == ConfiguredProductId && args.VendorID == ConfiguredVendorId)
+                {
+                    myHidDevice = null;
+                    ActivelyProgramming = false;
+                    GetDevice();
+                }
+
+            }
+        }
+
+        /// <summary>
+        /// Throws while either id is zero, so Configure must run first. Connected or Disconnected
+        /// is invoked directly, so handlers must already be attached.
+        /// </summary>
+        public void GetDevice()
+        {
+            if (ConfiguredVendorId == 0 || ConfiguredProductId == 0)
+            {
+                throw new Exception("Please Configure the vendor and product ids before running");
+            }
+
+            myHidDevice = usbDevices[ConfiguredVendorId, ConfiguredProductId] as CyHidDevice;
+
+            if (UsbAttached)
+            {
+                Connected.Invoke(this, System.EventArgs.Empty);
+            }
+            else
+            {
+                Disconnected.Invoke(this, System.EventArgs.Empty);
+            }
+        }
+
+        /// <summary>
+        /// Stops while reading. It restarts only if byte 1 is not 0xAA, and on 0xAA it also stops
+        /// the send timer.
+        /// </summary>
+        private void dispatcherTimer_Tick(object sender, EventArgs e)
+        {
+            if (UsbAttached)
+            {
+                dispatcherTimer.Stop();
+                myHidDevice.ReadInput();
+
+                if (myHidDevice.Inputs.DataBuf[1] != 0xAA)
+                {
+                    dispatcherTimer.Start();
+
+                }
+                else
+                {
+                    dispatcherTimer.Stop();
+                    sendingPacketTimer.Stop();
+                }
+
+            }
+        }
+
+        /// <summary>
+        /// Restarting after each write makes the next one a full 100 ms later. Each write adds 2 to
+        /// the reported progress, so 50 writes reach 100; ReportDone fires after the 51st, about
+        /// 5.1 s in.
+        /// </summary>
+        private void sendPacketTimer_Tick(object sender, EventArgs e)
+        {
+            if (UsbAttached)
+            {
+                sendingPacketTimer.Stop();
+
+                myHidDevice.WriteOutput();
+                turnOffSendPackets++;
+                ReportProgress.Invoke(this, new WindowsProgressChangedEventArgs((int)turnOffSendPackets * 2));
+                sendingPacketTimer.Start();
+
+                if (turnOffSendPackets > 50)
+                {
+                    ActivelyProgramming = false;
+                    ReportDone.Invoke(this, System.EventArgs.Empty);
+                    turnOffSendPackets = 0;
+                    sendingPacketTimer.Stop();
+
+                }
+            }
+        }
+    }
+
+    public class WindowsProgressChangedEventArgs : IProgressChangedEventArgs
+    {
+
+        public int ProgressPercentage { get; set; }
+        public WindowsProgressChangedEventArgs(int progressPercent)
+        {
+            ProgressPercentage = progressPercent;
+        }
+    }
+}

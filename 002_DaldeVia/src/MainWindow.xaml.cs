@@ -11,6 +11,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
+using Ui = AI.Logic.Core.Ui;
 
 namespace DaldeVia
 {

@@ -137,10 +137,9 @@ namespace DaldeVia.Menu
                 this.ShowInvalidNumber(); 
             }
 
-            // This check runs last, so its label replaces the invalid-number label. For example,
-            // min "5" and max "abc" give max 0, which is below 5, so the mismatch error is the one
-            // left showing.
-            if (maxSpeed < minSpeed)
+            // This check runs last, and only when both boxes parse, so a box that does not parse
+            // keeps the invalid-number label showing.
+            if (minWorks && maxWorks && maxSpeed < minSpeed)
             {
                 this.ShowMismatchSpeeds();
             }

@@ -48,8 +48,7 @@ namespace AI.Logic.Core
         {
             try
             {
-                // Runs even when Default is set, using the request's own speeds. With an empty
-                // request, MinSpeed 0 and MaxSpeed 1 pass.
+                // Skipped when Default is set, since the request's own speeds are then ignored.
                 MinMaxSpeedConstraint(request);
                 byte[] output = new byte[17];
                 output[0] = 0x00;
@@ -152,6 +151,7 @@ namespace AI.Logic.Core
 
         private static void MinMaxSpeedConstraint(BuilderRequest request)
         {
+            if (request.Default) return;
             // Equal min and max speeds are allowed.
             if (request.MinSpeed > request.MaxSpeed) throw new Exception("Min speed cannot be more than max speed");
         }

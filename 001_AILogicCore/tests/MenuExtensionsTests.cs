@@ -69,15 +69,17 @@ namespace AI.Logic.Core.Tests
         }
 
         [Fact]
-        public void RestoreDefaultsCopiesTheDefaultPacketThenWritesOnTheProgramScreen()
+        public void RestoreDefaultsCopiesTheDefaultPacketResetsProgressThenWritesOnTheProgramScreen()
         {
             var menu = Start();
+            menu.Page(Screen.Program).ShowProgress(100, true);
+            menu.Log.Clear();
 
             menu.Page(Screen.Initialization).PressRunDefaults();
 
             Assert.Equal(OutputBuilder.GenerateDefault().Buffer, menu.Usb.Copied.Buffer);
             Assert.Equal(Screen.Program, menu.CurrentPage);
-            Assert.Equal(new[] { "copy", "focus", "write" }, menu.Log);
+            Assert.Equal(new[] { "copy", "program progress 0", "focus", "write" }, menu.Log);
         }
 
         [Fact]

@@ -14,6 +14,8 @@ namespace AI.Logic.Core.Tests
             {
                 0x00, 0x7E, 0x0A, 20, 0, 0x0A, 15, 10, 0x00, 0xFF, 0x0A, 0x05, 1, 0x0A, 1, 0x0A, 0x0D
             }, response.Buffer);
+            // With Default set, the request's own speeds are ignored, even when min is above max.
+            Assert.Equal(response.Buffer, OutputBuilder.Generate(new BuilderRequest { Default = true, MinSpeed = 50, MaxSpeed = 10 }).Buffer);
         }
 
         [Fact]

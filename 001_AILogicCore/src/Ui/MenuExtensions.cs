@@ -87,13 +87,14 @@ namespace AI.Logic.Core.Ui
         {
             menu.initializationPage.RunSetup += (s, e) => ChangeToScreen(menu, Screen.Speed);
             // Restore Defaults skips the setup and review screens and writes the default packet
-            // right away.
+            // right away, resetting earlier progress as the Review path does.
             menu.initializationPage.RunDefaults += (s, e) =>
             {
                 menu.usbProgrammer.CopyDataToUsbBuffer(OutputBuilder.Generate(new BuilderRequest()
                 {
                     Default = true
                 }));
+                menu.programPage.ShowProgress(0);
                 menu.ChangeToScreen(Screen.Program);
             };
 

@@ -292,7 +292,7 @@ namespace DaldeVia
         public static void OpenWebsite(string url)
         {
 
-            System.Diagnostics.Process.Start(GetDefaultBrowserPath(), url);
+            System.Diagnostics.Process.Start(GetDefaultBrowserPath(), url)?.Dispose();
         }
 
         /// <summary>
@@ -307,9 +307,11 @@ namespace DaldeVia
 
             string urlAssociation = @"http\shell\open\command";
 
-            RegistryKey browserKey = Registry.ClassesRoot.OpenSubKey(urlAssociation, false);
-
-            string result = ((string)browserKey.GetValue(null, null)).Split('"')[1];
+            string result;
+            using (RegistryKey browserKey = Registry.ClassesRoot.OpenSubKey(urlAssociation, false))
+            {
+                result = ((string)browserKey.GetValue(null, null)).Split('"')[1];
+            }
 
             return result;
         }

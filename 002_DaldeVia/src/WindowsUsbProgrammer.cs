@@ -93,11 +93,13 @@ namespace DaldeVia
                 myHidDevice.Inputs.DataBuf[1] = 0;
                 ActivelyProgramming = true;
                 sendingPacketTimer.Start();
+                dispatcherTimer.Start();
             }
         }
 
         /// <summary>
-        /// Any HID attach starts the 10 ms input poll, not only the configured device.
+        /// Any HID attach starts the 10 ms input poll, not only the configured device; BeginWrite
+        /// starts it too.
         /// </summary>
         public void usbDevices_DeviceAttached(object sender, System.EventArgs e)
         {
@@ -110,14 +112,16 @@ namespace DaldeVia
 
         public void usbDevices_DeviceRemoved(object sender, EventArgs e)
         {
-            // Only the configured device clears the handle. The lookup that follows raises
-            // Disconnected if it is gone.
+            // Only the configured device clears the handle and ends a running write. The lookup
+            // that follows raises Disconnected if it is gone.
             if (e is USBEventArgs args)
             {
                 if (args.ProductID == ConfiguredProductId && args.VendorID == ConfiguredVendorId)
                 {
                     myHidDevice = null;
                     ActivelyProgramming = false;
+                    sendingPacketTimer.Stop();
+                    turnOffSendPackets = 0;
                     GetDevice();
                 }
 
@@ -149,7 +153,7 @@ namespace DaldeVia
 
         /// <summary>
         /// Stops while reading. It restarts only if byte 1 is not 0xAA, and on 0xAA it also stops
-        /// the send timer.
+        /// the send timer and ends the write as the 51st write does.
         /// </summary>
         private void dispatcherTimer_Tick(object sender, EventArgs e)
         {
@@ -167,6 +171,9 @@ namespace DaldeVia
                 {
                     dispatcherTimer.Stop();
                     sendingPacketTimer.Stop();
+                    ActivelyProgramming = false;
+                    ReportDone.Invoke(this, System.EventArgs.Empty);
+                    turnOffSendPackets = 0;
                 }
 
             }

@@ -50,11 +50,11 @@ namespace DaldeVia.Menu
         private void SetupEvents()
         {
             // ParseInput(null) refreshes MinSpeed and MaxSpeed from both boxes before
-            // ContinuePress is raised.
+            // ContinuePress is raised; an error it shows hides the button, and nothing is raised.
             this.continueButton.PreviewMouseDown += (s, e) => {
                 this.ParseInput(null);
 
-                ContinuePress(this, EventArgs.Empty);
+                if (continueButton.Visibility == Visibility.Visible) ContinuePress(this, EventArgs.Empty);
             };
 
             this.previousButton.PreviewMouseDown += (s, e) => {

@@ -40,7 +40,7 @@ namespace DaldeVia
             usbProgrammer = new WindowsUsbProgrammer();
 
             // Must run before TryConnect, since GetDevice throws while either id is zero.
-            this.usbProgrammer.Configure(1204, 57719);
+            this.usbProgrammer.Configure(Usb.Vendor_ID, Usb.Product_ID);
 
             initializationPage = new InitializePage();
 
@@ -134,8 +134,8 @@ namespace DaldeVia
 
         public void FocusProgrammingRectangle()
         {
-            rectangle1.Focusable = true;
-            rectangle1.Focus();
+            headerRectangle.Focusable = true;
+            headerRectangle.Focus();
         }
 
         /// <summary>
@@ -144,8 +144,8 @@ namespace DaldeVia
         /// </summary>
         public void ShowPage(IPage page)
         {
-            this.Grid1.Children.Clear();
-            this.Grid1.Children.Add((UserControl)page);
+            this.pageGrid.Children.Clear();
+            this.pageGrid.Children.Add((UserControl)page);
         }
 
         /// <summary>
@@ -241,25 +241,25 @@ namespace DaldeVia
             }
             // Shapes are not focusable by default, so Focusable must be set before Focus has any
             // effect.
-            rectangle1.Focusable = true;
-            rectangle1.Focus();
+            headerRectangle.Focusable = true;
+            headerRectangle.Focus();
 
         }
 
         /// <summary>
         /// Wired to Minimize_Button in the XAML; this minimizes the window.
         /// </summary>
-        private void MaximizeButton_Click(object sender, RoutedEventArgs e)
+        private void MinimizeButton_Click(object sender, RoutedEventArgs e)
         {
-            rectangle1.Focusable = true;
-            rectangle1.Focus();
+            headerRectangle.Focusable = true;
+            headerRectangle.Focus();
             Application.Current.MainWindow.WindowState = WindowState.Minimized;
         }
 
         /// <summary>
         /// Wired to Help_Button in the XAML; opens the product page.
         /// </summary>
-        private void MinimizeButton_Click(object sender, RoutedEventArgs e)
+        private void HelpButton_Click(object sender, RoutedEventArgs e)
         {
             OpenWebsite(Strings.Mitador_AI_Url);
         }
@@ -267,7 +267,7 @@ namespace DaldeVia
         /// <summary>
         /// Maximizing is undone so the borderless window keeps its fixed 900x600 size.
         /// </summary>
-        private void Window_StateChanged_1(object sender, EventArgs e)
+        private void Window_StateChanged(object sender, EventArgs e)
         {
 
             if (WindowState == WindowState.Maximized)

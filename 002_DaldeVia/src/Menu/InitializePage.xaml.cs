@@ -56,14 +56,14 @@ namespace DaldeVia.Menu
         {
             // The letters are joined by U+2008 punctuation spaces for wide tracking; keep that
             // spacing when changing the text.
-            this.label2.Content = "c\u2008o\u2008n\u2008t\u2008r\u2008o\u2008l\u2008l\u2008e\u2008r   c\u2008o\u2008n\u2008n\u2008e\u2008c\u2008t\u2008e\u2008d";
-            this.label2.Foreground = Brushes.Green;
+            this.connectionStatus.Content = "c\u2008o\u2008n\u2008t\u2008r\u2008o\u2008l\u2008l\u2008e\u2008r   c\u2008o\u2008n\u2008n\u2008e\u2008c\u2008t\u2008e\u2008d";
+            this.connectionStatus.Foreground = Brushes.Green;
         }
 
         public void SetConnectionStatusRed()
         {
-            this.label2.Content = "p\u2008l\u2008e\u2008a\u2008s\u2008e   c\u2008o\u2008n\u2008n\u2008e\u2008c\u2008t   c\u2008o\u2008n\u2008t\u2008r\u2008o\u2008l\u2008l\u2008e\u2008r";
-            this.label2.Foreground = Brushes.Red;
+            this.connectionStatus.Content = "p\u2008l\u2008e\u2008a\u2008s\u2008e   c\u2008o\u2008n\u2008n\u2008e\u2008c\u2008t   c\u2008o\u2008n\u2008t\u2008r\u2008o\u2008l\u2008l\u2008e\u2008r";
+            this.connectionStatus.Foreground = Brushes.Red;
         }
     }
 }

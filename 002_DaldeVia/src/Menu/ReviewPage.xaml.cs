@@ -37,7 +37,7 @@ namespace DaldeVia.Menu
             // not collapsed, so the layout keeps its gaps.
             if (sensitivityPage.TurnEnabled)
             {
-                this.turnDetectonMode.Content = "ON";
+                this.turnDetectionMode.Content = "ON";
 
                 this.turnAngle.Visibility = Visibility.Visible;
                 this.sensitivity.Visibility = Visibility.Visible;
@@ -46,7 +46,7 @@ namespace DaldeVia.Menu
             }
             else
             {
-                this.turnDetectonMode.Content = "OFF";
+                this.turnDetectionMode.Content = "OFF";
                 this.turnAngle.Visibility = Visibility.Hidden;
                 this.sensitivity.Visibility = Visibility.Hidden;
                 this.sensitivityLabel.Visibility = Visibility.Hidden;
@@ -68,16 +68,16 @@ namespace DaldeVia.Menu
             if (speedPage.AiEnabled)
             {
                 this.AIMode.Content = "ON";
-                this.label2.Visibility = Visibility.Hidden;
-                this.label3.Visibility = Visibility.Hidden;
+                this.minSpeedLabel.Visibility = Visibility.Hidden;
+                this.maxSpeedLabel.Visibility = Visibility.Hidden;
                 this.MinSpeed.Visibility = Visibility.Hidden;
                 this.MaxSpeed.Visibility = Visibility.Hidden;
             }
             else
             {
                 this.AIMode.Content = "OFF";
-                this.label2.Visibility = Visibility.Visible;
-                this.label3.Visibility = Visibility.Visible;
+                this.minSpeedLabel.Visibility = Visibility.Visible;
+                this.maxSpeedLabel.Visibility = Visibility.Visible;
                 this.MinSpeed.Visibility = Visibility.Visible;
                 this.MaxSpeed.Visibility = Visibility.Visible;
             }

@@ -90,16 +90,16 @@ namespace DaldeVia.Menu
             this.MoreInfo.PreviewMouseDown += (s, e) => { this.ShowInfoModal(this, EventArgs.Empty); };
             // The caption and both sliders share one handler, so a click on any of them flips the
             // state.
-            this.Sensitivty_Select_On_Off.PreviewMouseDown += (s, e) => { this.Sensitivty_Select_On_Off_PreviewMouseDown(s, e); };
-            this.ON_SLIDER.PreviewMouseDown += (s, e) => { this.Sensitivty_Select_On_Off_PreviewMouseDown(s, e); };
-            this.OFF_SLIDER.PreviewMouseDown += (s, e) => { this.Sensitivty_Select_On_Off_PreviewMouseDown(s, e); };
+            this.Sensitivity_Select_On_Off.PreviewMouseDown += (s, e) => { this.Sensitivity_Select_On_Off_PreviewMouseDown(s, e); };
+            this.ON_SLIDER.PreviewMouseDown += (s, e) => { this.Sensitivity_Select_On_Off_PreviewMouseDown(s, e); };
+            this.OFF_SLIDER.PreviewMouseDown += (s, e) => { this.Sensitivity_Select_On_Off_PreviewMouseDown(s, e); };
         }
 
         /// <summary>
         /// Flips the flag and redraws; the stored angle and sensitivity are kept while detection is
         /// off.
         /// </summary>
-        private void Sensitivty_Select_On_Off_PreviewMouseDown(object sender, MouseButtonEventArgs e)
+        private void Sensitivity_Select_On_Off_PreviewMouseDown(object sender, MouseButtonEventArgs e)
         {
             TurnEnabled = !TurnEnabled;
             SetOnOffSliderVisibility(TurnEnabled);

@@ -91,7 +91,7 @@ namespace DaldeVia.Menu
         /// On focus, "60 MPH" becomes Text "60" and Tag "MPH" so the user edits only the number.
         /// Text with no space leaves Tag unchanged.
         /// </summary>
-        private void textBox_Copy_GotFocus(object sender, RoutedEventArgs e)
+        private void Max_Speed_TextBox_GotFocus(object sender, RoutedEventArgs e)
         {
             if(sender is System.Windows.Controls.TextBox textBox)
             {
@@ -221,9 +221,9 @@ namespace DaldeVia.Menu
 
                 Max_Speed_TextBox.Visibility = Visibility.Hidden;
                 Min_Speed_TextBox.Visibility = Visibility.Hidden;
-                label1.Visibility = Visibility.Hidden;
-                label1_Copy.Visibility = Visibility.Hidden;
-                label.Visibility = Visibility.Hidden;
+                maxSpeedLabel.Visibility = Visibility.Hidden;
+                minSpeedLabel.Visibility = Visibility.Hidden;
+                adjustSpeedLabel.Visibility = Visibility.Hidden;
                 labelErrorMaxNotNumber.Visibility = Visibility.Hidden;
                 labelErrorSpeedsWrong.Visibility = Visibility.Hidden;
             }
@@ -237,9 +237,9 @@ namespace DaldeVia.Menu
 
                 Max_Speed_TextBox.Visibility = Visibility.Visible;
                 Min_Speed_TextBox.Visibility = Visibility.Visible;
-                label1.Visibility = Visibility.Visible;
-                label1_Copy.Visibility = Visibility.Visible;
-                label.Visibility = Visibility.Visible;
+                maxSpeedLabel.Visibility = Visibility.Visible;
+                minSpeedLabel.Visibility = Visibility.Visible;
+                adjustSpeedLabel.Visibility = Visibility.Visible;
             }
         }
 

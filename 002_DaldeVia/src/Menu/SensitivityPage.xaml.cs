@@ -1,3 +1,4 @@
+using AI.Logic.Core;
 using AI.Logic.Core.Ui;
 using System;
 using System.Windows.Input;
@@ -165,7 +166,7 @@ namespace DaldeVia.Menu
         {
             // Ceiling of 1000 ms; from 1000 the value stays, giving ten possible settings from 100
             // to 1000.
-            if(TurnSensitivityMilliseconds < 1000)
+            if(TurnSensitivityMilliseconds < Limits.TurnSensitivity)
             {
                TurnSensitivityMilliseconds += 100; 
             }
@@ -178,7 +179,7 @@ namespace DaldeVia.Menu
         {
             // Whole-degree steps capped at 30; the label is refreshed even when the limit stops
             // the change.
-            if (TurnAngle < 30)
+            if (TurnAngle < Limits.TurnAngle)
             {
                 TurnAngle += 1;
             }

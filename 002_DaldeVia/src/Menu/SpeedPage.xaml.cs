@@ -13,7 +13,6 @@ namespace DaldeVia.Menu
     public partial class SpeedPage : UserControl, ISpeed
     {
         private uint toggleTextBoxFocus = 0;
-        private uint toggleSlider = 0;
 
         public event EventHandler<EventArgs> PreviousPress;
         public event EventHandler<EventArgs> ContinuePress;
@@ -108,9 +107,8 @@ namespace DaldeVia.Menu
         /// Runs on blur of either speed box (with that box) and before Continue (with null); it
         /// always re-reads both boxes, so the stored speeds never depend on which box changed.
         /// </summary>
-        private void ParseInput(System.Windows.Controls.TextBox textBoxToCheck)
+        private void ParseInput(System.Windows.Controls.TextBox textBox)
         {
-            var textBox = textBoxToCheck;
             // A Tag set means GotFocus stripped the unit from this box, so the unit is put back.
             // With null, neither box's text is changed.
             if(textBox != null && textBox.Tag != null && !string.IsNullOrEmpty(textBox.Tag.ToString()))

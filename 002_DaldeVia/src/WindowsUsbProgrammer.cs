@@ -15,7 +15,7 @@ namespace DaldeVia
         private CyHidDevice myHidDevice;
         private int ConfiguredProductId;
         private int ConfiguredVendorId;
-        private uint turnOffSendPackets;
+        private uint sentPacketCount;
 
         public event EventHandler<System.EventArgs> Connected;
 
@@ -26,7 +26,7 @@ namespace DaldeVia
         public event EventHandler<System.EventArgs> ReportDone;
 
         private DispatcherTimer sendingPacketTimer = new DispatcherTimer();
-        private DispatcherTimer dispatcherTimer = new DispatcherTimer();
+        private DispatcherTimer inputPollTimer = new DispatcherTimer();
 
         /// <summary>
         /// Attach and remove events come from the CyUSB HID device list. Both timers are created
@@ -42,14 +42,14 @@ namespace DaldeVia
             sendingPacketTimer.Interval = new System.TimeSpan(0, 0, 0, 0, 100);
             sendingPacketTimer.Stop();
 
-            dispatcherTimer.Tick += dispatcherTimer_Tick;
-            dispatcherTimer.Interval = new System.TimeSpan(0, 0, 0, 0, 10);
-            dispatcherTimer.Stop();
+            inputPollTimer.Tick += inputPollTimer_Tick;
+            inputPollTimer.Interval = new System.TimeSpan(0, 0, 0, 0, 10);
+            inputPollTimer.Stop();
 
             ActivelyProgramming = false;
         }
 
-        public void Configure(int VendorId, int ProductId, int EndpointWrite = 1, int EndpointRead = 2)
+        public void Configure(int VendorId, int ProductId, int EndpointRead = 1, int EndpointWrite = 2)
         {
             ConfiguredVendorId = VendorId;
             ConfiguredProductId = ProductId;
@@ -93,7 +93,7 @@ namespace DaldeVia
                 myHidDevice.Inputs.DataBuf[1] = 0;
                 ActivelyProgramming = true;
                 sendingPacketTimer.Start();
-                dispatcherTimer.Start();
+                inputPollTimer.Start();
             }
         }
 
@@ -107,7 +107,7 @@ namespace DaldeVia
             {
                 GetDevice();
             }
-            dispatcherTimer.Start();
+            inputPollTimer.Start();
         }
 
         public void usbDevices_DeviceRemoved(object sender, EventArgs e)
@@ -121,7 +121,7 @@ namespace DaldeVia
                     myHidDevice = null;
                     ActivelyProgramming = false;
                     sendingPacketTimer.Stop();
-                    turnOffSendPackets = 0;
+                    sentPacketCount = 0;
                     GetDevice();
                 }
 
@@ -155,25 +155,25 @@ namespace DaldeVia
         /// Stops while reading. It restarts only if byte 1 is not 0xAA, and on 0xAA it also stops
         /// the send timer and ends the write as the 51st write does.
         /// </summary>
-        private void dispatcherTimer_Tick(object sender, EventArgs e)
+        private void inputPollTimer_Tick(object sender, EventArgs e)
         {
             if (UsbAttached)
             {
-                dispatcherTimer.Stop();
+                inputPollTimer.Stop();
                 myHidDevice.ReadInput();
 
-                if (myHidDevice.Inputs.DataBuf[1] != 0xAA)
+                if (myHidDevice.Inputs.DataBuf[1] != Usb.InputDownloadCompleteFlag)
                 {
-                    dispatcherTimer.Start();
+                    inputPollTimer.Start();
 
                 }
                 else
                 {
-                    dispatcherTimer.Stop();
+                    inputPollTimer.Stop();
                     sendingPacketTimer.Stop();
                     ActivelyProgramming = false;
                     ReportDone.Invoke(this, System.EventArgs.Empty);
-                    turnOffSendPackets = 0;
+                    sentPacketCount = 0;
                 }
 
             }
@@ -191,15 +191,15 @@ namespace DaldeVia
                 sendingPacketTimer.Stop();
 
                 myHidDevice.WriteOutput();
-                turnOffSendPackets++;
-                ReportProgress.Invoke(this, new WindowsProgressChangedEventArgs((int)turnOffSendPackets * 2));
+                sentPacketCount++;
+                ReportProgress.Invoke(this, new WindowsProgressChangedEventArgs((int)sentPacketCount * 2));
                 sendingPacketTimer.Start();
 
-                if (turnOffSendPackets > 50)
+                if (sentPacketCount > 50)
                 {
                     ActivelyProgramming = false;
                     ReportDone.Invoke(this, System.EventArgs.Empty);
-                    turnOffSendPackets = 0;
+                    sentPacketCount = 0;
                     sendingPacketTimer.Stop();
 
                 }

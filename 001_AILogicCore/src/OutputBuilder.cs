@@ -54,19 +54,19 @@ namespace AI.Logic.Core
                 output[0] = 0x00;
                 output[1] = 0x7E;
                 output[2] = 0x0A;
-                output[3] = GetMaxSpeed(request);
-                output[4] = GetMinSpeed(request);
+                output[Usb.MaxSpeed] = GetMaxSpeed(request);
+                output[Usb.MinSpeed] = GetMinSpeed(request);
                 output[5] = 0x0A;
                 // Turn enable goes to index 14, out of order with angle and sensitivity, to match
                 // Usb.TurnDataEnable.
-                output[14] = GetTurnData(request)[TurnData.Enable];
-                output[6] = GetTurnData(request)[TurnData.Angle];
-                output[7] = GetTurnData(request)[TurnData.Sensitivity];
+                output[Usb.TurnDataEnable] = GetTurnData(request)[TurnData.Enable];
+                output[Usb.TurnDataAngle] = GetTurnData(request)[TurnData.Angle];
+                output[Usb.TurnDataSensitivity] = GetTurnData(request)[TurnData.Sensitivity];
                 output[8] = 0x00;
                 output[9] = 0xFF;
                 output[10] = 0x0A;
                 output[11] = 0x05;
-                output[12] = GetAiMode(request);
+                output[Usb.AiMode] = GetAiMode(request);
                 output[13] = 0x0A;
                 output[15] = 0x0A;
                 output[16] = 0x0D;
@@ -131,7 +131,7 @@ namespace AI.Logic.Core
 
             // A sensitivity above the maximum would give more than 255 here; the caller validates
             // the range first.
-            return (byte)(Math.Round(((double)sensitivity / (double)maxSensitivity) * 0xFF));
+            return (byte)(Math.Round(((double)sensitivity / maxSensitivity) * 0xFF));
         }
 
         private static byte GetMinSpeed(BuilderRequest request)

@@ -152,8 +152,8 @@ namespace DaldeVia
         }
 
         /// <summary>
-        /// Stops while reading. It restarts only if byte 1 is not 0xAA, and on 0xAA it also stops
-        /// the send timer and ends the write as the 51st write does.
+        /// Stops while reading. It restarts only if byte 1 is not 0xAA, and on 0xAA it ends the
+        /// write as the 51st write does.
         /// </summary>
         private void inputPollTimer_Tick(object sender, EventArgs e)
         {
@@ -170,10 +170,7 @@ namespace DaldeVia
                 else
                 {
                     inputPollTimer.Stop();
-                    sendingPacketTimer.Stop();
-                    ActivelyProgramming = false;
-                    ReportDone.Invoke(this, System.EventArgs.Empty);
-                    sentPacketCount = 0;
+                    EndWrite();
                 }
 
             }
@@ -197,13 +194,20 @@ namespace DaldeVia
 
                 if (sentPacketCount > 50)
                 {
-                    ActivelyProgramming = false;
-                    ReportDone.Invoke(this, System.EventArgs.Empty);
-                    sentPacketCount = 0;
-                    sendingPacketTimer.Stop();
-
+                    EndWrite();
                 }
             }
+        }
+
+        /// <summary>
+        /// Ends a write, whether the device acknowledged it or the 51st write went out.
+        /// </summary>
+        private void EndWrite()
+        {
+            ActivelyProgramming = false;
+            ReportDone.Invoke(this, System.EventArgs.Empty);
+            sentPacketCount = 0;
+            sendingPacketTimer.Stop();
         }
     }
 
